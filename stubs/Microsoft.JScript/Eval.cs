@@ -10,7 +10,7 @@ namespace Microsoft.JScript
 {
     public class Eval
     {
-        private static readonly Regex Identifier = new Regex(@"^[A-Za-z_$][A-Za-z0-9_$]*$");
+        private static readonly Regex IdentifierPattern = new Regex(@"^[A-Za-z_$][A-Za-z0-9_$]*$");
 
         public static object JScriptEvaluate(object source, VsaEngine engine)
         {
@@ -26,7 +26,7 @@ namespace Microsoft.JScript
             }
             Engine script = engine.Script;
             StackFrame frame = (StackFrame)engine.ScriptObjectStackTop();
-            JSLocalField[] variables = frame.fields.Where(field => Identifier.IsMatch(field.name)).ToArray();
+            JSLocalField[] variables = frame.fields.Where(field => IdentifierPattern.IsMatch(field.name)).ToArray();
             foreach (JSLocalField field in variables)
             {
                 script.SetValue(field.name, frame.localVars[field.slotNumber]);
