@@ -76,6 +76,10 @@ namespace Microsoft.JScript
 
         public static Array ToNativeArray(object value, RuntimeTypeHandle elementType)
         {
+            if (value == null)
+            {
+                return null;
+            }
             object[] items = ((IEnumerable)value).Cast<object>().ToArray();
             Array result = Array.CreateInstance(Type.GetTypeFromHandle(elementType), items.Length);
             Array.Copy(items, result, items.Length);

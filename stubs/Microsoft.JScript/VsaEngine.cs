@@ -43,7 +43,7 @@ namespace Microsoft.JScript.Vsa
             {
                 if (script == null)
                 {
-                    script = new Jint.Engine();
+                    script = new Jint.Engine(options => options.Interop.DateTimeKind = DateTimeKind.Local);
                     TypeReference functions = TypeReference.CreateTypeReference(script, type);
                     foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.Static))
                     {

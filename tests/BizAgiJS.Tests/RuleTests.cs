@@ -18,6 +18,7 @@ public class RuleTests
         Assert.Same(Me, RuleTest.processRuleWithReference("RuleContext", Me, Me));
         Assert.Same(Credential, RuleTest.processRuleWithReference("Me == RuleContext ? Credential : null", Me, Me, Credential));
         Assert.Equal(new DateTime(2026, 12, 10), RuleTest.evalRuleWithReference("setAttrib(2, 1, 'Due', BADate(2026, 12, 10)); getAttrib(2, 1, 'Due')", Me));
+        Assert.Equal(DateTimeKind.Local, ((DateTime)RuleTest.getAttrib(2, 1, "Due")).Kind);
     }
 
     [Fact]
@@ -43,6 +44,7 @@ public class RuleTests
         IBaseEntity[] entities = { new CBaseEntity(), new CBaseEntity() };
         Assert.Equal(2.0, RuleTest.evalRuleWithReference("EntityArray.length", entities));
         Assert.Same(entities[1], RuleTest.evalRuleWithReference("EntityArray = [EntityArray[1]]; EntityArray[0]", entities, Credential));
+        Assert.Null(RuleTest.evalRuleWithReference("EntityArray", (IBaseEntity[])null));
     }
 
     [Fact]

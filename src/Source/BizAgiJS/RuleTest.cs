@@ -1086,7 +1086,8 @@ public class RuleTest
 
     public static System.DateTime BANow()
     {
-        return new System.DateTime(System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day, 0, 0, 0);
+        System.DateTime now = System.DateTime.Now;
+        return new System.DateTime(now.Year, now.Month, now.Day, 0, 0, 0);
     }
 
     public static System.DateTime BADate(object year, object month, object day)
