@@ -39,15 +39,9 @@ namespace Microsoft.JScript
             }
             foreach (JSLocalField field in variables)
             {
-                frame.localVars[field.slotNumber] = ToObject(script.GetValue(field.name));
+                frame.localVars[field.slotNumber] = script.GetValue(field.name).ToObject();
             }
-            return ToObject(result);
-        }
-
-        private static object ToObject(JsValue value)
-        {
-            JsDate date = value as JsDate;
-            return date != null ? date.ToDateTime().ToLocalTime() : value.ToObject();
+            return result.ToObject();
         }
     }
 }
