@@ -23,6 +23,10 @@ namespace Microsoft.JScript
             {
                 return (bool)value ? "true" : "false";
             }
+            if (value is double)
+            {
+                return Jint.Runtime.TypeConverter.ToString((double)value);
+            }
             IFormattable formattable = value as IFormattable;
             return formattable != null ? formattable.ToString(null, CultureInfo.InvariantCulture) : value.ToString();
         }

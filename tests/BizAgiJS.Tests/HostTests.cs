@@ -67,7 +67,8 @@ public class HostTests
         string file = Path.GetTempFileName();
         RuleTest.trace(file, "one");
         RuleTest.trace(file, 2);
-        Assert.Equal(new[] { "one", "2" }, File.ReadAllLines(file));
+        RuleTest.trace(file, RuleTest.evalRule("0.1 + 0.2"));
+        Assert.Equal(new[] { "one", "2", "0.30000000000000004" }, File.ReadAllLines(file));
         File.Delete(file);
         CHelper.TraceEnabled = true;
         Assert.Equal(true, RuleTest.isTraceEnabled());
