@@ -14,9 +14,9 @@ public class RuleTest
 
     public static void testMethod(BizAgi.WFES.ICAPIWorkItem Me, BizAgi.UI.Util.CButtonInfo BAButtonInfo)
     {
-        BizAgi.WFES.CRuleAttributeHashTable @Dogana = new BizAgi.WFES.CRuleAttributeHashTable(Me);
+        BizAgi.WFES.CRuleAttributeHashTable Dogana = new BizAgi.WFES.CRuleAttributeHashTable(Me);
         object credential = ((object)Me != System.DBNull.Value && Me != null) ? (object)Me.WorkingCredential : System.DBNull.Value;
-        @Dogana["Dogana.CostumsDeclaration.StartingDate"] = ((System.DateTime)System.DateTime.Today);
+        Dogana["Dogana.CostumsDeclaration.StartingDate"] = System.DateTime.Today;
     }
 
     [Microsoft.JScript.JSFunctionAttribute(Microsoft.JScript.JSFunctionAttributeEnum.HasStackFrame)]
@@ -427,7 +427,7 @@ public class RuleTest
             ((Microsoft.JScript.StackFrame)thisEngine.ScriptObjectStackTop()).localVars[4] = ((object)re);
             ((Microsoft.JScript.StackFrame)thisEngine.ScriptObjectStackTop()).localVars[5] = ((object)el);
 
-            object par = Microsoft.JScript.Eval.JScriptEvaluate((object)("var par = " + Microsoft.JScript.Convert.ToString(parameters, true)), null, thisEngine);
+            object par = Microsoft.JScript.Eval.JScriptEvaluate("var par = " + Microsoft.JScript.Convert.ToString(parameters, true), null, thisEngine);
 
             sRule = (object)((Microsoft.JScript.StackFrame)thisEngine.ScriptObjectStackTop()).localVars[0];
             fieldInfo = (object)((Microsoft.JScript.StackFrame)thisEngine.ScriptObjectStackTop()).localVars[1];
@@ -444,7 +444,7 @@ public class RuleTest
             ((Microsoft.JScript.StackFrame)thisEngine.ScriptObjectStackTop()).localVars[4] = ((object)re);
             ((Microsoft.JScript.StackFrame)thisEngine.ScriptObjectStackTop()).localVars[5] = ((object)el);
 
-            object fi = Microsoft.JScript.Eval.JScriptEvaluate((object)("var fi = " + Microsoft.JScript.Convert.ToString(fieldInfo, true)), null, thisEngine);
+            object fi = Microsoft.JScript.Eval.JScriptEvaluate("var fi = " + Microsoft.JScript.Convert.ToString(fieldInfo, true), null, thisEngine);
 
             sRule = (object)((Microsoft.JScript.StackFrame)thisEngine.ScriptObjectStackTop()).localVars[0];
             fieldInfo = (object)((Microsoft.JScript.StackFrame)thisEngine.ScriptObjectStackTop()).localVars[1];
@@ -892,7 +892,7 @@ public class RuleTest
 
     public static BizAgi.WFES.CProcess doWorkItemById(object iProcId, object iWorkItemId, object arrTransitionIds)
     {
-        return BizAgi.Util.CHelper.doWorkItemById((int)Microsoft.JScript.Convert.Coerce2(iProcId, System.TypeCode.Int32, false), (long)Microsoft.JScript.Convert.Coerce2(iWorkItemId, System.TypeCode.Int64, false), (System.Array)Microsoft.JScript.Convert.ToNativeArray(arrTransitionIds, typeof(System.Object).TypeHandle));
+        return BizAgi.Util.CHelper.doWorkItemById((int)Microsoft.JScript.Convert.Coerce2(iProcId, System.TypeCode.Int32, false), (long)Microsoft.JScript.Convert.Coerce2(iWorkItemId, System.TypeCode.Int64, false), Microsoft.JScript.Convert.ToNativeArray(arrTransitionIds, typeof(System.Object).TypeHandle));
     }
 
     public static bool setAttrib(string sEntityName, object oEntityKey, object sAttribName, object oAttribValue)
@@ -1004,8 +1004,7 @@ public class RuleTest
             }
             else
             {
-                object valueText = sValue.ToString();
-                indexOfCall.obj = Microsoft.JScript.Convert.ToObject(valueText, Microsoft.JScript.Vsa.VsaEngine.CreateEngineWithType(typeof(RuleTest).TypeHandle));
+                indexOfCall.obj = Microsoft.JScript.Convert.ToObject(sValue.ToString(), Microsoft.JScript.Vsa.VsaEngine.CreateEngineWithType(typeof(RuleTest).TypeHandle));
                 if (relational.EvaluateRelational(indexOfCall.Call(new System.Object[] { sSearchString }, false, false, Microsoft.JScript.Vsa.VsaEngine.CreateEngineWithType(typeof(RuleTest).TypeHandle)), 0) >= 0)
                 {
                     return true;
@@ -1031,8 +1030,7 @@ public class RuleTest
             }
             else
             {
-                object valueText = sValue.ToString();
-                startsWithCall.obj = Microsoft.JScript.Convert.ToObject(valueText, Microsoft.JScript.Vsa.VsaEngine.CreateEngineWithType(typeof(RuleTest).TypeHandle));
+                startsWithCall.obj = Microsoft.JScript.Convert.ToObject(sValue.ToString(), Microsoft.JScript.Vsa.VsaEngine.CreateEngineWithType(typeof(RuleTest).TypeHandle));
                 return startsWithCall.Call(new System.Object[] { sSearchString }, false, false, Microsoft.JScript.Vsa.VsaEngine.CreateEngineWithType(typeof(RuleTest).TypeHandle));
             }
         }
@@ -1072,8 +1070,7 @@ public class RuleTest
         }
         else
         {
-            System.Object testString = bValue;
-            if (BizAgi.Util.CHelper.BAIsInvalidEmail(Microsoft.JScript.Convert.ToString(testString, true)))
+            if (BizAgi.Util.CHelper.BAIsInvalidEmail(Microsoft.JScript.Convert.ToString(bValue, true)))
             {
                 return true;
             }
